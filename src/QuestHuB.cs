@@ -72,6 +72,7 @@ public class QuestHuB : MonoBehaviour
             pauseMenuUI.SetActive(false);
             cameraController.enabled = true;
             isPaused = false;
+            Time.timeScale = 1f;
         }else{
             isPaused = true;
             cameraController.enabled = false;
@@ -93,6 +94,8 @@ public class QuestHuB : MonoBehaviour
 
     public void QuitToMainMenu() 
     {
+        // timeScale survives scene loads, so it is restored here too.
+        Time.timeScale = 1f;
         //Carga la escena del menú principal
         SceneManager.LoadScene("Menu");
     }

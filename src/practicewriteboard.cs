@@ -79,7 +79,7 @@ public class practicewriteboard : MonoBehaviour
             Multi.interactable = true;
             Divi.interactable = true;
         }
-        if (Suma.isOn && Divi.isOn)
+        if (Suma.isOn && (Divi.isOn || Multi.isOn))
         {
             Suma.interactable = true;
             Resta.interactable = true;
