@@ -84,8 +84,9 @@ public static class Scenes
         grid.textoTMPY = Make<TextMeshProUGUI>("ClueY", grid.panelXY);
         grid.X = Make<TextMeshProUGUI>("X", map);
         grid.Y = Make<TextMeshProUGUI>("Y", map);
-        grid.signos = Make<Image>("Signos", map).gameObject;
-        grid.signos.GetComponent<Image>().sprite = new Sprite("signos");
+        var signs = Make<Image>("Signos", map);
+        signs.sprite = new Sprite("signos");
+        grid.signos = signs.gameObject;
         grid.Palas = Make<TextMeshProUGUI>("Palas", map);
         var guides = Make<GuiasScroll>("Guias", map);
         guides.EjeY = Guide("EjeY", guides, null);
