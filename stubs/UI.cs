@@ -128,10 +128,9 @@ namespace UnityEngine.SceneManagement
                 Console.Error.WriteLine($"Scene '{name}' couldn't be loaded: it has no builder.");
                 return;
             }
-            Engine.Flush();
             foreach (var go in GameObject.all)
                 if (!go.kept && go.transform.parent == null) Engine.Kill(go);
-            GameObject.all.RemoveAll(go => go.destroyed);
+            Engine.Flush();
             int first = GameObject.all.Count;
             active = name;
             Engine.loading = true;
