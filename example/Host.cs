@@ -63,6 +63,7 @@ public static class Host
                 case "set": Set(Named(words[1]), string.Join(" ", words.Skip(2))); break;
                 case "key": Input.keyDown = Enum.Parse<KeyCode>(words[1], true); break;
                 case "scroll": Input.scrollWheel = Number(words[1]); break;
+                case "wait": Frames((int)(Number(words[1]) / frameTime)); break;
                 case "drag":
                     Input.mousePosition = new Vector3(Number(words[1]), Number(words[2]), 0f);
                     Input.mouseDown = true;

@@ -28,7 +28,7 @@ public class Background : MonoBehaviour
         float worldWidth = worldHeight * mainCamera.aspect;
 
         // Adjust the scale of the background sprite to cover the world area
-        transform.localScale = new Vector3(worldWidth / 10f, 1f, worldHeight / 10f); // Assuming default sprite size of 10x10 units
+        transform.localScale = new Vector3(worldWidth / 10f, worldHeight / 10f, 1f); // Assuming default sprite size of 10x10 units
 
         caso = PlayerPrefs.GetInt("lvlnumber", 0); 
         Image image_ = GetComponent<Image>();

@@ -30,7 +30,7 @@ public void StartDialogue (string[] dialogue)
     {
         if (sentences.Count == 0)
         {
-            EndDialogue();
+            StartCoroutine(EndDialogue());
             return;
         }
         
@@ -47,11 +47,11 @@ public void StartDialogue (string[] dialogue)
         yield return null;
     }
 
-    void EndDialogue()
+    IEnumerator EndDialogue()
     {
         Debug.Log(" ya acabo");
         canvas.SetActive(false); 
-        System.Threading.Thread.Sleep(1000);
+        yield return new WaitForSeconds(1f);
         grid.SetActive(true);
     }
 

@@ -238,7 +238,7 @@ public class GridCam : MonoBehaviour
             numClicks = 0;
             PlayerPrefs.SetInt("intentos", numClicks);
             TileMap.SetActive(false);
-            tmpTexto = Reiniciar.GetComponentInChildren<TextMeshProUGUI>();
+            tmpTexto = Reiniciar.GetComponentInChildren<TextMeshProUGUI>(true);
             tmpTexto.text = string.Format("Parece que no encontraste el sitio.\n ¿Quieres volver a intentarlo?.");
             Reiniciar.SetActive(true);
         }
@@ -254,7 +254,7 @@ public class GridCam : MonoBehaviour
             Vector3 currentMousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             Vector3 movement = lastMousePosition - currentMousePosition;
             Camera.main.transform.position += new Vector3(movement.x, movement.y, 0f);
-            lastMousePosition = currentMousePosition;
+            lastMousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 
             // RESTRINGE LA PANTALLA A SOLO MOVERSE EN EL RANGO DE LOS VALORS ASIGNADOS. 
             // Get the current camera position

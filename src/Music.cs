@@ -19,6 +19,7 @@ public class Music : MonoBehaviour
             audioSource.volume = sliderVolumen.value;
             
             // Add listener for changes in slider
+            sliderVolumen.onValueChanged.RemoveListener(CambiarVolumen);
             sliderVolumen.onValueChanged.AddListener(CambiarVolumen);
         }
     }
@@ -46,6 +47,7 @@ public class Music : MonoBehaviour
         if(sliderVolumen != null)
         {
             sliderVolumen.value = PlayerPrefs.GetFloat("Volumen", 0.5f);
+            sliderVolumen.onValueChanged.RemoveListener(CambiarVolumen);
             sliderVolumen.onValueChanged.AddListener(CambiarVolumen);
         }
     }

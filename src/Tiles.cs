@@ -68,7 +68,7 @@ public class Tiles : MonoBehaviour
 
     private void Nextlvl(){
         panel.SetActive(false);
-            tmpTexto = Next.GetComponentInChildren<TextMeshProUGUI>();
+            tmpTexto = Next.GetComponentInChildren<TextMeshProUGUI>(true);
 
             tmpTexto.text= "Hemos terminado el trabajo aqui, Te parece irnos a la siguiente zona?";
 

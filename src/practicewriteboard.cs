@@ -30,7 +30,7 @@ public class practicewriteboard : MonoBehaviour
     private int resultado;
     /// <summary>
     /// com mirrors the streak counter segui, which holds the count the next correct answer will
-    /// display; comtemp keeps the highest com seen.
+    /// display; comtemp keeps the highest com seen, one more than the best streak.
     /// </summary>
     private int com = 1;
     private int segui = 1;
@@ -258,7 +258,7 @@ public class practicewriteboard : MonoBehaviour
                 // A wrong answer keeps the current problem on screen.
                 com = 1;
                 segui = 1;
-                combo.text = $"Combo maximo = {comtemp}";
+                combo.text = $"Combo maximo = {comtemp - 1}";
                 seguidas.text = $"Correctas seguidas= {segui}";
             }
             respuesta.ActivateInputField();

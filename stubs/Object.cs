@@ -83,14 +83,15 @@ namespace UnityEngine
 
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
 
-        // Depth first over this object and all its children, inactive ones included.
-        public T GetComponentInChildren<T>()
+        // Depth first over this object and all its children; as in the engine, inactive ones only
+        // when asked for.
+        public T GetComponentInChildren<T>(bool includeInactive = false)
         {
-            var found = GetComponent<T>();
+            var found = includeInactive || activeInHierarchy ? GetComponent<T>() : default;
             foreach (Transform child in transform)
             {
                 if (found != null) break;
-                found = child.gameObject.GetComponentInChildren<T>();
+                found = child.gameObject.GetComponentInChildren<T>(includeInactive);
             }
             return found;
         }
@@ -109,7 +110,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public T GetComponent<T>() => gameObject.GetComponent<T>();
-        public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
+        public T GetComponentInChildren<T>(bool includeInactive = false) => gameObject.GetComponentInChildren<T>(includeInactive);
     }
 
     public class Transform : Component, IEnumerable
@@ -149,7 +150,8 @@ namespace UnityEngine
     {
         internal readonly List<IEnumerator> routines = new();
 
-        // Runs the routine up to its first yield now; the frame loop resumes it once a frame.
+        // Runs the routine up to its first yield now; the frame loop resumes it once a frame, or once
+        // the time of a WaitForSeconds it yields has passed.
         public void StartCoroutine(IEnumerator routine)
         {
             if (routine.MoveNext()) routines.Add(routine);
@@ -216,7 +218,7 @@ namespace UnityEngine
                 if (script.started && Live(script)) Call(script, "Update");
             for (int i = 0; i < scripts.Count; i++)
                 foreach (var routine in waiting[i])
-                    if (scripts[i].gameObject.activeInHierarchy && scripts[i].routines.Contains(routine) && !routine.MoveNext())
+                    if (scripts[i].gameObject.activeInHierarchy && scripts[i].routines.Contains(routine) && Due(routine) && !routine.MoveNext())
                         scripts[i].routines.Remove(routine);
             foreach (var script in scripts)
                 if (script.started && Live(script)) Call(script, "LateUpdate");
@@ -225,6 +227,7 @@ namespace UnityEngine
         }
 
         static bool Live(Behaviour b) => b.enabled && b.gameObject.activeInHierarchy;
+        static bool Due(IEnumerator routine) => routine.Current is not WaitForSeconds wait || Time.time >= wait.until;
 
         internal static void Flush()
         {

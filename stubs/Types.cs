@@ -57,6 +57,13 @@ namespace UnityEngine
         public static float timeScale = 1f;
     }
 
+    // Yielded by a coroutine, which resumes once that much game time has passed.
+    public class WaitForSeconds
+    {
+        internal readonly float until;
+        public WaitForSeconds(float seconds) { until = Time.time + seconds; }
+    }
+
     public enum KeyCode { None, Escape }
 
     public static class Input

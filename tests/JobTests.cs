@@ -70,6 +70,8 @@ public class JobTests
             Host.Do("click Continue");
         }
         Assert.Null(Host.Find("Dialogue"));
+        Assert.Null(Host.Find("Map"));
+        Host.Do("wait 1");
         Assert.NotNull(Host.Find("Map"));
     }
 
@@ -145,9 +147,16 @@ public class JobTests
         Assert.Equal((10f, 10f), (camera.transform.position.x, camera.transform.position.y));
 
         var grid = Object.FindObjectOfType<GridCam>();
+        Input.mousePosition = new Vector3(960f, 540f, 0f);
         Input.mouseDown = true;
         Host.Frames(1);
         Assert.True(grid.isDragging);
+        Input.mousePosition = new Vector3(1020f, 580f, 0f);
+        Host.Frames(1);
+        var moved = camera.transform.position;
+        Assert.True(moved.x < 10f && moved.y < 10f);
+        Host.Frames(1);
+        Assert.Equal(moved, camera.transform.position);
         Host.Do("key Escape");
         Assert.False(grid.isDragging);
     }
@@ -209,7 +218,7 @@ public class JobTests
         Host.Do("set Respuesta no se");
         Assert.Equal(("Correctas seguidas= 2", problem), (Text("Seguidas"), Text("Operation")));
         Host.Do("set Respuesta " + (Answer() + 1));
-        Assert.Equal(("Correctas seguidas= 1", "Combo maximo = 3", problem), (Text("Seguidas"), Text("Combo"), Text("Operation")));
+        Assert.Equal(("Correctas seguidas= 1", "Combo maximo = 2", problem), (Text("Seguidas"), Text("Combo"), Text("Operation")));
 
         foreach (var toggle in new[] { "Resta", "Multi", "Divi", "Suma" }) Host.Do("click " + toggle);
         Assert.True(Host.Find("Suma").GetComponent<Toggle>().isOn);

@@ -19,11 +19,12 @@ static class Play
         Host.Start(scene);
     }
 
-    // Clicks through the level's tutorial until the map opens.
+    // Clicks through the level's tutorial, then waits for the map to open.
     public static void OpenMap(int level)
     {
         Start("Sample", level);
-        while (Host.Find("Map") == null) Host.Do("click Continue");
+        while (Host.Find("Continue") != null) Host.Do("click Continue");
+        Host.Do("wait 1");
     }
 
     // The names of the object's active children.
