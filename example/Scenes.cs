@@ -163,7 +163,7 @@ public static class Scenes
     static Button Guide(string name, GuiasScroll guides, string url)
     {
         var button = Make<Button>(name, guides.gameObject);
-        var guide = button.gameObject.AddComponent<OpenURlGuia>();
+        var guide = button.gameObject.AddComponent<OpenUrlGuia>();
         guide.url = url;
         button.onClick.AddListener(guide.OpenURL);
         return button;

@@ -4,7 +4,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class OpenURlGuia : MonoBehaviour
+public class OpenUrlGuia : MonoBehaviour
 {
     public string url;
     public void OpenURL()
