@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
-using Debug = UnityEngine.Debug;
 public class GridCam : MonoBehaviour
 {
     /*
@@ -185,7 +184,7 @@ public class GridCam : MonoBehaviour
             {
                 Vector3 cellPosition = startPosition + new Vector3(x * cellSize, y * cellSize, 0f);
                 GameObject gridCell = Instantiate(gridCellPrefab, cellPosition, Quaternion.identity, parentObject);
-                TMPro.TextMeshPro cellText = gridCell.GetComponentInChildren<TMPro.TextMeshPro>();
+                TextMeshPro cellText = gridCell.GetComponentInChildren<TextMeshPro>();
 
                 if (cellText != null)
                 {
@@ -239,7 +238,7 @@ public class GridCam : MonoBehaviour
             PlayerPrefs.SetInt("intentos", numClicks);
             TileMap.SetActive(false);
             tmpTexto = Reiniciar.GetComponentInChildren<TextMeshProUGUI>(true);
-            tmpTexto.text = string.Format("Parece que no encontraste el sitio.\n ¿Quieres volver a intentarlo?.");
+            tmpTexto.text = "Parece que no encontraste el sitio.\n ¿Quieres volver a intentarlo?.";
             Reiniciar.SetActive(true);
         }
     }

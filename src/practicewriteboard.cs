@@ -219,12 +219,11 @@ public class practicewriteboard : MonoBehaviour
         Debug.Log("El usuario terminó de escribir: " + text);
 
         string miTexto = "";
-        string txt = text;
 
         // Keeps only digits, so -5 reads as 5 and 1a2 as 12.
-        for (int i = 0; i < txt.Length; i++)
+        for (int i = 0; i < text.Length; i++)
         {
-            char c = txt[i];
+            char c = text[i];
             if (char.IsDigit(c))
             {
                 miTexto += c.ToString();
